@@ -16,8 +16,14 @@ namespace LauncherUpdater
             string file = args[1]; // launcher name
             // If the process has already exited, the wait is skipped so the file can be replaced
             // at once.
-            if (IsRunning(len))
-                Process.GetProcessById(len).WaitForExit();
+            try
+            {
+                if (IsRunning(len))
+                    Process.GetProcessById(len).WaitForExit();
+            }
+            catch (ArgumentException)
+            {
+            }
             // The old executable is deleted first because File.Move fails when the target already
             // exists.
             File.Delete(file);

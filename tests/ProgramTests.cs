@@ -8,9 +8,6 @@ namespace LauncherUpdater.Tests
 {
     public class ProgramTests
     {
-        /// <summary>
-        /// Main waits for the old launcher, moves tmp.dat in its place and starts it.
-        /// </summary>
         [Fact]
         public void MainReplacesAndStartsLauncher()
         {
@@ -26,9 +23,6 @@ namespace LauncherUpdater.Tests
             Assert.Equal(script, File.ReadAllText("launcher"));
             Assert.True(SpinWait.SpinUntil(() => File.Exists("started"), 5000));
         }
-        /// <summary>
-        /// True for a live process, false for an unused id.
-        /// </summary>
         [Fact]
         public void IsRunningTellsLiveFromGone()
         {
