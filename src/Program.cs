@@ -12,14 +12,14 @@ namespace LauncherUpdater
         /// </summary>
         public static void Main(string[] args)
         {
-            int len = int.Parse(args[0]); // id
+            int processId = int.Parse(args[0]); // id
             string file = args[1]; // launcher name
             // If the process has already exited, the wait is skipped so the file can be replaced
             // at once.
             try
             {
-                if (IsRunning(len))
-                    Process.GetProcessById(len).WaitForExit();
+                if (IsRunning(processId))
+                    Process.GetProcessById(processId).WaitForExit();
             }
             catch (ArgumentException)
             {
