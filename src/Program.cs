@@ -33,11 +33,11 @@ namespace LauncherUpdater
         /// <summary>
         /// GetProcessById throws ArgumentException when no process has that id.
         /// </summary>
-        public static bool IsRunning(int Id)
+        public static bool IsRunning(int processId)
         {
             try
             {
-                Process.GetProcessById(Id);
+                Process.GetProcessById(processId);
             }
             catch (InvalidOperationException)
             {
